@@ -4,6 +4,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
@@ -72,6 +74,10 @@ namespace UnityEngine
         {
             T component = new T { gameObject = this };
             components.Add(component);
+            if (component is MonoBehaviour behaviour)
+            {
+                Engine.fresh.Add(behaviour);
+            }
             return component;
         }
 
@@ -162,11 +168,65 @@ namespace UnityEngine
         }
     }
 
-    // The engine's part that runs the scripts.
+    // The engine's part that runs the scripts, one frame a call.
     public static class Engine
     {
+        internal static readonly List<MonoBehaviour> fresh = new List<MonoBehaviour>();
         internal static readonly List<(double due, MonoBehaviour target, string method)> invokes = new List<(double, MonoBehaviour, string)>();
         internal static double time;
+
+        public static void RunFrame()
+        {
+            List<MonoBehaviour> started = fresh.ToList();
+            fresh.Clear();
+            SendToLive(started, "Awake");
+            SendToLive(started, "Start");
+            SendToLive(Live<MonoBehaviour>(), "FixedUpdate");
+            foreach (Rigidbody body in Live<Rigidbody>())
+            {
+                Vector3 p = body.transform.position;
+                Vector3 v = body.velocity;
+                body.transform.position = new Vector3(p.x + v.x * Time.deltaTime, p.y + v.y * Time.deltaTime, p.z + v.z * Time.deltaTime);
+            }
+            SendToLive(Live<MonoBehaviour>(), "Update");
+            time += Time.deltaTime;
+            // The frames' float lengths do not add up to whole seconds exactly.
+            foreach (var call in invokes.Where(c => c.due <= time + 1e-6).ToList())
+            {
+                invokes.Remove(call);
+                SendToLive(new[] { call.target }, call.method);
+            }
+            if (SceneManager.loading is int index)
+            {
+                SceneManager.loading = null;
+                SceneManager.active = index;
+                Object.scene.RemoveAll(o => !o.kept);
+                SceneManager.scenes[index]();
+            }
+        }
+
+        // Sends a message as the engine does: calls the behaviour's method of that name, if it has one.
+        public static void Send(MonoBehaviour behaviour, string message, params object[] args)
+        {
+            behaviour.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(behaviour, args);
+        }
+
+        static List<T> Live<T>()
+        {
+            return Object.scene.SelectMany(o => o.components).OfType<T>().ToList();
+        }
+
+        // A behaviour whose object was destroyed or unloaded gets no more messages, nor its Invoke calls.
+        static void SendToLive(IEnumerable<MonoBehaviour> behaviours, string message)
+        {
+            foreach (MonoBehaviour behaviour in behaviours)
+            {
+                if (Object.scene.Contains(behaviour.gameObject))
+                {
+                    Send(behaviour, message);
+                }
+            }
+        }
     }
 }
 
@@ -179,6 +239,8 @@ namespace UnityEngine.SceneManagement
 
     public static class SceneManager
     {
+        // The host's builder of each scene, by build index.
+        public static Action[] scenes;
         internal static int? loading;
         internal static int active = -1;
 
