@@ -11,10 +11,8 @@ namespace UnityEngine
 {
     public struct Vector3
     {
-        public static readonly Vector3 zero = new Vector3(0, 0, 0);
-        public float x;
-        public float y;
-        public float z;
+        public static readonly Vector3 zero;
+        public float x, y, z;
 
         public Vector3(float x, float y, float z)
         {
@@ -172,7 +170,7 @@ namespace UnityEngine
     public static class Engine
     {
         internal static readonly List<MonoBehaviour> fresh = new List<MonoBehaviour>();
-        internal static readonly List<(double due, MonoBehaviour target, string method)> invokes = new List<(double, MonoBehaviour, string)>();
+        internal static readonly List<(double due, MonoBehaviour target, string method)> invokes = new();
         internal static double time;
 
         public static void RunFrame()
