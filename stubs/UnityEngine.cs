@@ -42,7 +42,7 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object
         {
-            return scene.SelectMany(o => o.components).OfType<T>().FirstOrDefault();
+            return Engine.Live<T>().FirstOrDefault();
         }
 
         public static void Destroy(Object obj)
@@ -209,7 +209,7 @@ namespace UnityEngine
             behaviour.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(behaviour, args);
         }
 
-        static List<T> Live<T>()
+        internal static List<T> Live<T>()
         {
             return Object.scene.SelectMany(o => o.components).OfType<T>().ToList();
         }
