@@ -14,6 +14,8 @@ public class GameManager : MonoBehaviour
     public Movement PlayerReset;
     public OpponentMovement OpponentReset;
     private bool gameHasEnded;
+    // The build index of the level last started, which the lose screen's retry loads.
+    public static int level;
     // Start is called before the first frame update
     
     void Start()
@@ -22,6 +24,7 @@ public class GameManager : MonoBehaviour
         origPosP = new Vector3(PlayerReset.transform.position.x, PlayerReset.transform.position.y, PlayerReset.transform.position.z);
         origPosO = new Vector3(OpponentReset.transform.position.x, OpponentReset.transform.position.y, OpponentReset.transform.position.z);
         origPosB = new Vector3(BallReset.transform.position.x, BallReset.transform.position.y, BallReset.transform.position.z);
+        level = SceneManager.GetActiveScene().buildIndex;
     }
 
     /// <summary>

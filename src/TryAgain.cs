@@ -7,7 +7,6 @@ public class TryAgain : MonoBehaviour
     public void Back()
     {
         Debug.Log("BACK");
-        // This relies on the level being placed just before this screen in the build order.
-        SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex-1);
+        SceneManager.LoadScene(GameManager.level);
     }
 }

@@ -155,12 +155,13 @@ public class GameTests
     }
 
     [Fact]
-    public void EndScreenButtonsLoadTheMenuOrTheSceneBefore()
+    public void EndScreenButtonsLoadTheMenuOrTheLevelPlayed()
     {
+        Load(2);
         Load(4);
         Find<TryAgain>().Back();
         Frames(1);
-        Assert.Equal(3, Active);
+        Assert.Equal(2, Active);
         Load(4);
         Find<Retry>().Back();
         Frames(1);
