@@ -15,7 +15,7 @@ public class BallMovement : MonoBehaviour
     private void Start()
     {
         //Go towards opponent
-        rb.AddForce(-ballSpeed * Time.deltaTime, 0, 0, ForceMode.VelocityChange);
+        rb.AddForce(-ballSpeed * Time.fixedDeltaTime, 0, 0, ForceMode.VelocityChange);
     }
 
     private void Update()

@@ -53,7 +53,7 @@ public class GameManager : MonoBehaviour
 
         BallReset.tr.position = origPosB;
         // The ball relaunches toward the opponent at the same speed as the first serve.
-        BallReset.rb.AddForce(-bSpeed * Time.deltaTime, 0, 0, ForceMode.VelocityChange);
+        BallReset.rb.AddForce(-bSpeed * Time.fixedDeltaTime, 0, 0, ForceMode.VelocityChange);
 
         gameHasEnded = false;
         // Re-arming scoring last keeps a ball still past an edge from scoring again before it

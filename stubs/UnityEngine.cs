@@ -145,7 +145,8 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float deltaTime => 0.02f;
+        public static float deltaTime = 0.02f;
+        public static float fixedDeltaTime => 0.02f;
     }
 
     public static class Debug

@@ -121,6 +121,10 @@ public class GameTests
         Assert.Equal(Vector3.zero, ball.tr.position);
         Assert.Equal(new Vector3(-16, 0, 0), ball.rb.velocity);
         Assert.Equal(Vector3.zero, ball.rb.angularVelocity);
+        Time.deltaTime = 0.01f;
+        manager.Restart();
+        Time.deltaTime = 0.02f;
+        Assert.Equal(-16, ball.rb.velocity.x);
         // A second restart, from the EndGame above, would put the ball back at the origin.
         Frames(3);
         Assert.Equal(-0.96f, ball.tr.position.x, 3);
