@@ -12,14 +12,10 @@ public class OpponentMovement : MonoBehaviour
     public BallMovement BallOp;
     public Transform trO;
     public Rigidbody rbO;
-    private double move;
 
     
     private void Update()
     {
-        //Get the opponent's position for comparison
-        move = trO.position.y;
-
         //Check if ball is above opponent
         if (BallOp.tr.position.y > trO.position.y)
         {
